@@ -685,7 +685,7 @@ namespace torleVia
 					}
 					case ImageAlignMode.Right:
 					{
-						g.DrawImage(this.m_Image, vShapeWidth - (vImageDelta2 + 6), vImageY);
+						g.DrawImage(this.m_Image, vShapeWidth - vXRec - 6 - this.m_Image.Width, vImageY);
 						break;
 					}
 				}

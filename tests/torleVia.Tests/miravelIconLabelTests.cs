@@ -211,13 +211,22 @@ namespace torleVia.Tests
 			using (miravelIconLabel label = NewLabel(300, 34))
 			{
 				g.DrawRectangle(Pens.Lime, 0, 0, 15, 15);
-				label.LabelText = "Img";
+				label.LabelText = "Img right";
 				label.LabelImage = image;
 				using (Bitmap bitmap = Render(label))
 				{
 					int[] drawn = Columns(bitmap, Color.Lime);
 					Assert.True(drawn[0] < 10, "left image at " + drawn[0]);
 					Assert.True(drawn[1] < Columns(bitmap, Fore)[0], "left image ends at " + drawn[1]);
+				}
+				label.ImageAlign = miravelIconLabel.ImageAlignMode.Right;
+				label.TextAlign = StringAlignment.Far;
+				using (Bitmap bitmap = Render(label))
+				{
+					int[] drawn = Columns(bitmap, Color.Lime);
+					int[] text = Columns(bitmap, Fore);
+					Assert.True(drawn[1] > 300 - 10, "right image ends at " + drawn[1]);
+					Assert.True(drawn[0] > text[1], "right image at " + drawn[0] + ", text ends at " + text[1]);
 				}
 			}
 		}
