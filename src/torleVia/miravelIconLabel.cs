@@ -652,9 +652,9 @@ namespace torleVia
 			}
 
 			// The 3 and 1 pixel offsets keep the text off the outline. The width shrinks by the
-			// inset on both sides and by any right-side image space.
+			// inset on both sides and by the image space on either side.
 			System.Drawing.Rectangle textRec = 
-				new Rectangle(3+vXRec+vImageDelta, 1+vYRec, vShapeWidth-(vXRec*2)-(vImageDelta2),vRecHeight);
+				new Rectangle(3+vXRec+vImageDelta, 1+vYRec, vShapeWidth-(vXRec*2)-vImageDelta-(vImageDelta2),vRecHeight);
 
 			//Disegno il Testo ombreggiato
 			if (this.m_Text3D)
@@ -694,10 +694,11 @@ namespace torleVia
 			//Dispose Grapich Variables
 			if (Mypath != null)
 			{
-				// The path and brushes are created on every paint and released here before
-				// returning.
+				// The path, brushes and string format are created on every paint and released
+				// here before returning.
 				Mypath.Dispose();
 			}
+			vStringF.Dispose();
 			if (vBackgroundBrush != null)
 			{
 				vBackgroundBrush.Dispose();

@@ -228,6 +228,20 @@ namespace torleVia.Tests
 					Assert.True(drawn[1] > 300 - 10, "right image ends at " + drawn[1]);
 					Assert.True(drawn[0] > text[1], "right image at " + drawn[0] + ", text ends at " + text[1]);
 				}
+				// A left image moves the start of the text, not its far end.
+				label.ImageAlign = miravelIconLabel.ImageAlignMode.Left;
+				label.LabelImage = null;
+				label.RoundCorners = 20;
+				int end;
+				using (Bitmap bitmap = Render(label))
+				{
+					end = Columns(bitmap, Fore)[1];
+				}
+				label.LabelImage = image;
+				using (Bitmap bitmap = Render(label))
+				{
+					Assert.Equal(end, Columns(bitmap, Fore)[1]);
+				}
 			}
 		}
 
