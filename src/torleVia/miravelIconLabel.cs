@@ -110,15 +110,15 @@ namespace torleVia
 
 		#region private properties
 
-		private int V_ShadowThickness = 0;
+		private int m_ShadowThickness = 0;
 		private string m_LabelText = "miravelIconLabel_Text";
 		private System.Drawing.Color m_BackgroundColor = System.Drawing.Color.White;
 		private int m_RoundCorners = 1;
-		private System.Drawing.Color V_ShadowColor = System.Drawing.Color.DarkGray;
-		private System.Drawing.Color V_TextShadowColor = System.Drawing.Color.White;
-		private System.Drawing.Color V_GradientColor = System.Drawing.Color.SteelBlue;
+		private System.Drawing.Color m_ShadowColor = System.Drawing.Color.DarkGray;
+		private System.Drawing.Color m_TextShadowColor = System.Drawing.Color.White;
+		private System.Drawing.Color m_GradientColor = System.Drawing.Color.SteelBlue;
 		private bool m_Text3D = false;
-		private GroupBoxGradientMode V_BackgroundGradientMode = GroupBoxGradientMode.BottomToTop;
+		private GroupBoxGradientMode m_BackgroundGradientMode = GroupBoxGradientMode.BottomToTop;
 		private StringAlignment m_TextAlign = StringAlignment.Center;
 		private ImageAlignMode m_ImageAlign = ImageAlignMode.Left;
 		private TextDirectionMode m_TextDirection = TextDirectionMode.Horizontal;
@@ -212,11 +212,11 @@ namespace torleVia
 		{
 			get
 			{
-				return this.V_ShadowColor;
+				return this.m_ShadowColor;
 			}
 			set
 			{
-				this.V_ShadowColor = value;
+				this.m_ShadowColor = value;
 				this.Refresh();
 			}
 		}
@@ -230,11 +230,11 @@ namespace torleVia
 		{
 			get
 			{
-				return this.V_TextShadowColor;
+				return this.m_TextShadowColor;
 			}
 			set
 			{
-				this.V_TextShadowColor = value;
+				this.m_TextShadowColor = value;
 				this.Refresh();
 			}
 		}
@@ -248,11 +248,11 @@ namespace torleVia
 		{
 			get
 			{
-				return this.V_GradientColor;
+				return this.m_GradientColor;
 			}
 			set
 			{
-				this.V_GradientColor = value;
+				this.m_GradientColor = value;
 				this.Refresh();
 			}
 		}
@@ -284,7 +284,7 @@ namespace torleVia
 		{
 			get
 			{
-				return this.V_ShadowThickness;
+				return this.m_ShadowThickness;
 			}
 			set
 			{
@@ -292,15 +292,15 @@ namespace torleVia
 				// Circle.
 				if (value > 10)
 				{
-					this.V_ShadowThickness = 10;
+					this.m_ShadowThickness = 10;
 				}
 				else if (value < 0)
 				{
-					this.V_ShadowThickness = 0;
+					this.m_ShadowThickness = 0;
 				}
 				else
 				{
-					this.V_ShadowThickness = value;
+					this.m_ShadowThickness = value;
 				}
 				this.Refresh();
 			}
@@ -315,11 +315,11 @@ namespace torleVia
 		{
 			get
 			{
-				return this.V_BackgroundGradientMode;
+				return this.m_BackgroundGradientMode;
 			}
 			set
 			{
-				this.V_BackgroundGradientMode = value;
+				this.m_BackgroundGradientMode = value;
 				this.Refresh();
 			}
 		}
