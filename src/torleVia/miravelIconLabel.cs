@@ -490,16 +490,16 @@ namespace torleVia
 			System.Drawing.SolidBrush vForecolorBrush = new System.Drawing.SolidBrush(this.ForeColor);
 			Brush vBackgroundBrush = new SolidBrush(this.BackgroundColor);
 
-			int vWidth;
-			int vHeight;
+			int vRightArcX;
+			int vBottomArcY;
 			int vShapeHeight;
 			int vShapeWidth;
 
 			// This is the x of the right-hand corner arcs, so they end where the shape ends. For
 			// example, Width 100, RoundCorners 10 and ShadowThickness 3 give 100-10-4 = 86, so the
 			// arc spans 86..96, and 96 is vShapeWidth.
-			vWidth = this.Width-this.RoundCorners-(this.ShadowThickness +1);
-			vHeight = this.Height-this.RoundCorners-(this.ShadowThickness +1);
+			vRightArcX = this.Width-this.RoundCorners-(this.ShadowThickness +1);
+			vBottomArcY = this.Height-this.RoundCorners-(this.ShadowThickness +1);
 			vShapeHeight = this.Height - (this.ShadowThickness + 1);
 			vShapeWidth = this.Width - (this.ShadowThickness + 1);
 
@@ -518,14 +518,14 @@ namespace torleVia
 				if (m_Shape == ShapeType.Rectagle)
 				{
 					ShadowPath.AddArc(this.ShadowThickness, this.ShadowThickness, this.RoundCorners, this.RoundCorners, -180, SweepAngle);
-					ShadowPath.AddArc(vWidth + this.ShadowThickness, this.ShadowThickness, this.RoundCorners, this.RoundCorners, -90, SweepAngle);
-					ShadowPath.AddArc(vWidth + this.ShadowThickness, vHeight + this.ShadowThickness, this.RoundCorners, this.RoundCorners, 0, SweepAngle);
-					ShadowPath.AddArc(this.ShadowThickness, vHeight + this.ShadowThickness, this.RoundCorners, this.RoundCorners, 90, SweepAngle);
+					ShadowPath.AddArc(vRightArcX + this.ShadowThickness, this.ShadowThickness, this.RoundCorners, this.RoundCorners, -90, SweepAngle);
+					ShadowPath.AddArc(vRightArcX + this.ShadowThickness, vBottomArcY + this.ShadowThickness, this.RoundCorners, this.RoundCorners, 0, SweepAngle);
+					ShadowPath.AddArc(this.ShadowThickness, vBottomArcY + this.ShadowThickness, this.RoundCorners, this.RoundCorners, 90, SweepAngle);
 				}
 				else if (m_Shape == ShapeType.TopRound)
 				{
 					ShadowPath.AddArc(this.ShadowThickness, this.ShadowThickness, this.RoundCorners, this.RoundCorners, -180, SweepAngle);
-					ShadowPath.AddArc(vWidth+this.ShadowThickness, this.ShadowThickness, this.RoundCorners, this.RoundCorners, -90, SweepAngle);
+					ShadowPath.AddArc(vRightArcX+this.ShadowThickness, this.ShadowThickness, this.RoundCorners, this.RoundCorners, -90, SweepAngle);
 					// The shadow's flat bottom runs to the full control width, while the shape's
 					// bottom stops at vShapeWidth. The fill closes the path back to the first arc.
 					ShadowPath.AddLine(this.Width,this.Height-1, this.ShadowThickness, this.Height-1);
@@ -543,14 +543,14 @@ namespace torleVia
 			if (m_Shape == ShapeType.Rectagle)
 			{
 				Mypath.AddArc(0, 0, this.RoundCorners, this.RoundCorners, -180, SweepAngle);
-				Mypath.AddArc(vWidth , 0, this.RoundCorners, this.RoundCorners, -90, SweepAngle);
-				Mypath.AddArc(vWidth , vHeight , this.RoundCorners, this.RoundCorners, 0, SweepAngle);
-				Mypath.AddArc(0, vHeight , this.RoundCorners, this.RoundCorners, 90, SweepAngle);
+				Mypath.AddArc(vRightArcX , 0, this.RoundCorners, this.RoundCorners, -90, SweepAngle);
+				Mypath.AddArc(vRightArcX , vBottomArcY , this.RoundCorners, this.RoundCorners, 0, SweepAngle);
+				Mypath.AddArc(0, vBottomArcY , this.RoundCorners, this.RoundCorners, 90, SweepAngle);
 			}
 			else if (m_Shape == ShapeType.TopRound)
 			{
 				Mypath.AddArc(0, 0, this.RoundCorners, this.RoundCorners, -180, SweepAngle);
-				Mypath.AddArc(vWidth , 0, this.RoundCorners, this.RoundCorners, -90, SweepAngle);
+				Mypath.AddArc(vRightArcX , 0, this.RoundCorners, this.RoundCorners, -90, SweepAngle);
 				Mypath.AddLine(vShapeWidth,this.Height-1, 0, this.Height-1);
 			}
 			else if (m_Shape == ShapeType.Circle)
@@ -592,11 +592,11 @@ namespace torleVia
 				}
 				// The brush rectangle is one pixel larger than the shape on each side, so the path
 				// edges stay inside it and don't pick up the tiled start colour.
-				System.Drawing.Drawing2D.LinearGradientBrush b = new System.Drawing.Drawing2D.LinearGradientBrush
+				System.Drawing.Drawing2D.LinearGradientBrush vGradientBrush = new System.Drawing.Drawing2D.LinearGradientBrush
 					(new Rectangle(-1, -1, vShapeWidth + 2, vGradientHeight),
 					this.GradientColor,this.BackgroundColor,this.gradientAngles[(int)this.BackgroundGradientMode]); 
-				g.FillPath(b,Mypath);
-				b.Dispose();
+				g.FillPath(vGradientBrush,Mypath);
+				vGradientBrush.Dispose();
 			}
 
 			//
@@ -635,26 +635,26 @@ namespace torleVia
 				vRecHeight = vShapeHeight - (vYRec *2);
 			}
 
-			int vImageDelta = 0;
-			int vImageDelta2 = 0;
+			int vLeftImageDelta = 0;
+			int vRightImageDelta = 0;
 			if (this.m_Image != null)
 			{
 				if (this.ImageAlign == ImageAlignMode.Left)
 				{
 					// The image width plus 10 pixels is reserved on the image side so the text
 					// does not overlap it. The left image itself is drawn 6 pixels past vXRec.
-					vImageDelta = this.m_Image.Width + 10;
+					vLeftImageDelta = this.m_Image.Width + 10;
 				}
 				else
 				{
-					vImageDelta2 = this.m_Image.Width + 10;
+					vRightImageDelta = this.m_Image.Width + 10;
 				}
 			}
 
 			// The 3 and 1 pixel offsets keep the text off the outline. The width shrinks by the
 			// inset on both sides and by the image space on either side.
 			System.Drawing.Rectangle textRec = 
-				new Rectangle(3+vXRec+vImageDelta, 1+vYRec, vShapeWidth-(vXRec*2)-vImageDelta-(vImageDelta2),vRecHeight);
+				new Rectangle(3+vXRec+vLeftImageDelta, 1+vYRec, vShapeWidth-(vXRec*2)-vLeftImageDelta-(vRightImageDelta),vRecHeight);
 
 			//Disegno il Testo ombreggiato
 			if (this.m_Text3D)
