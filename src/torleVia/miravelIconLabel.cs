@@ -561,8 +561,8 @@ namespace torleVia
 					// With the path's default Alternate fill mode, three nested ellipses fill the
 					// outer band and the centre and leave the band between the second and third
 					// ellipse empty. The result is a ring RoundCorners pixels wide.
-					Mypath.AddEllipse(this.RoundCorners,this.RoundCorners,vShapeWidth-(int)(this.RoundCorners*2),vShapeHeight-(int)(this.RoundCorners*2));
-					Mypath.AddEllipse(this.RoundCorners*2,this.RoundCorners*2,vShapeWidth-(int)(this.RoundCorners*4),vShapeHeight-(int)(this.RoundCorners*4));
+					Mypath.AddEllipse(this.RoundCorners,this.RoundCorners,vShapeWidth-(this.RoundCorners*2),vShapeHeight-(this.RoundCorners*2));
+					Mypath.AddEllipse(this.RoundCorners*2,this.RoundCorners*2,vShapeWidth-(this.RoundCorners*4),vShapeHeight-(this.RoundCorners*4));
 				}
 			}
 
